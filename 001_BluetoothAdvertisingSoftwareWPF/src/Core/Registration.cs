@@ -4,7 +4,6 @@ using System.Text;
 using Microsoft.Win32;
 using System.Security.Cryptography;
 using System.IO;
-using BluetoothAdvertisingSoftwareWPF._Interface;
 using System.Management;
 using BluetoothAdvertisingSoftwareCommonLibrary;
 

@@ -11,6 +11,13 @@ namespace Microsoft.Shell
     /// <summary>
     /// Skips the runtime's security stack walk on each native call made through this class.
     /// </summary>
+    /// <summary>
+    /// Window message identifiers, as MessageHandler receives them.
+    /// </summary>
+    internal enum WM
+    {
+    }
+
     [SuppressUnmanagedCodeSecurity]
     internal static class NativeMethods
     {

@@ -1,5 +1,6 @@
 namespace BluetoothAdvertisingSoftwareWPF.ua.dp.valrilix {
     using System;
+    using BluetoothAdvertisingSoftwareCommonLibrary.ua.dp.valrilix;
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]

@@ -6,19 +6,21 @@ using BluetoothInstaller;
 using Microsoft.Win32;
 using Xunit;
 
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Does the installer host's part: the host calls OnAfterInstall after installing.</summary>
+public class HostedInstaller : Installer1
+{
+    public void RunAfterInstall(string installedFolder)
+    {
+        Context = new InstallContext();
+        Context.Parameters["assemblypath"] = Path.Combine(installedFolder, "BluetoothInstaller.dll");
+        OnAfterInstall(new Hashtable());
+    }
+}
+
 public class InstallerTests
 {
-    /// <summary>Does the installer host's part: the host calls OnAfterInstall after installing.</summary>
-    private class HostedInstaller : Installer1
-    {
-        public void RunAfterInstall(string installedFolder)
-        {
-            Context = new InstallContext();
-            Context.Parameters["assemblypath"] = Path.Combine(installedFolder, "BluetoothInstaller.dll");
-            OnAfterInstall(new Hashtable());
-        }
-    }
-
     [Fact]
     public void AfterInstallRegistersTheTrialAndTheAutostart()
     {

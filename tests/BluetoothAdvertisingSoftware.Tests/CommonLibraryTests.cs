@@ -21,6 +21,7 @@ public class ServiceToolsTests
     public void AnErrorReportReachesTheLogService()
     {
         string text = "report " + Guid.NewGuid();
+        LogServiceStandInHost.Start();
 
         ServiceTools.WriteToWebService(text, new InvalidOperationException("broken"), ErrorLevel.Exception);
 
