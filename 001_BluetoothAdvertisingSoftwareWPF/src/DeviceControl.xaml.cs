@@ -23,10 +23,9 @@ namespace BluetoothAdvertisingSoftwareWPF
         public event ActiveDeviceDelegate ActiveDevice;
 
         /// <summary>
-        /// Starts at construction time, so the first tooltip lists only sends finishing after this
-        /// control was created.
+        /// The device's name and type lines, which head the tooltip.
         /// </summary>
-        private DateTime lastTooltipUpdate = DateTime.Now;
+        private string deviceDescription;
 
         public DeviceControl(BluetoothDeviceInfo bluetoothDevice, bool isActive)
         {
@@ -100,6 +99,7 @@ namespace BluetoothAdvertisingSoftwareWPF
             // this text.
             tbTooltip.Text = Properties.Resources.DeviceName + ": " + bluetoothDevice.DeviceName + "\r\n";
             tbTooltip.Text += Properties.Resources.DeviceType + ": " + deviceType + "\r\n";
+            deviceDescription = tbTooltip.Text;
         }
 
         /// <summary>
@@ -115,19 +115,15 @@ namespace BluetoothAdvertisingSoftwareWPF
 
         private void DeviceRectangle_ToolTipOpening(object sender, ToolTipEventArgs e)
         {
-            // Select entries sent or failed since the last opening. The first clause implies the
-            // second, so in effect only DateSentOrFailure is tested. Entries still sending are
-            // listed only if that date already passes the cutoff.
-            var t = BluetoothAdvertisingSoftwareWPF.Core.Actions.DeviceElementsSend.Where(
-                i =>
-                (i.DateSendStarting >= lastTooltipUpdate && i.DateSentOrFailure >= lastTooltipUpdate) ||
-                (i.DateSentOrFailure >= lastTooltipUpdate)).ToList();
+            // Every transfer in this device's sending history, which SendElement keeps in
+            // App.ThreadList under the device's address.
+            var t = App.Current.ThreadList.Where(i => i.Key == _bluetoothDevice.DeviceAddress.ToString())
+                .SelectMany(i => i.Value.ToArray()).ToList();
 
-            // Move the cutoff forward so each result is appended only once across openings; a
-            // tooltip that opens again adds only newer lines.
-            lastTooltipUpdate = DateTime.Now;
+            // Rebuilt on each opening: the name and type, then one line a transfer.
+            tbTooltip.Text = deviceDescription;
             string line;
-            foreach (DeviceElement element in t)
+            foreach (SendingElement element in t)
             {
                 // Reset per element so an ElementType outside File and VCard appends an empty
                 // string rather than the previous line.
@@ -135,21 +131,21 @@ namespace BluetoothAdvertisingSoftwareWPF
                 switch (element.Type)
                 {
                     case ElementType.File:
+                        string filename = ((FileElement)element.SendElement).Filename;
                         if (element.Status == Status.Sending)
-                            line = "File '" + Path.GetFileName(element.Filename) + "' is sending to this device";
+                            line = "File '" + Path.GetFileName(filename) + "' is sending to this device";
                         else
-                            line = "File '" + Path.GetFileName(element.Filename) + "' is " + element.Status.ToString() + " to this device at " + element.DateSentOrFailure.ToShortTimeString();
+                            line = "File '" + Path.GetFileName(filename) + "' is " + element.Status.ToString() + " to this device at " + element.DateSentOrFailure.ToShortTimeString();
                         break;
                     case ElementType.VCard:
+                        string name = ((VCardElement)element.SendElement).VCard.Name;
                         if (element.Status == Status.Sending)
-                            line = "Business card '" + element.Filename + "' is sending to this device";
+                            line = "Business card '" + name + "' is sending to this device";
                         else
-                            line = "Business card '" + element.Filename + "' is " + element.Status.ToString() + " to this device at " + element.DateSentOrFailure.ToShortTimeString();
+                            line = "Business card '" + name + "' is " + element.Status.ToString() + " to this device at " + element.DateSentOrFailure.ToShortTimeString();
                         break;
                 }
-                // Lines are joined with no separator, so several results in one opening run
-                // together on one line.
-                tbTooltip.Text += line;
+                tbTooltip.Text += line + "\r\n";
             }
         }
     }

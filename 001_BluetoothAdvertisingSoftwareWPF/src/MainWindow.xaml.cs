@@ -333,6 +333,8 @@ namespace BluetoothAdvertisingSoftwareWPF
 			UpdateFailure();
 			ShowBalloonTip(txt, BalloonType.Info);
             ServiceTools.WriteLog(txt);
+            if (Properties.Settings.Default.EnableSounds)
+                Utils.PlaySound(SoundType.Error);
 
             ServiceTools.WriteToWebService("FAILED:" + txt, ErrorLevel.debug);
         }
@@ -499,9 +501,8 @@ namespace BluetoothAdvertisingSoftwareWPF
 
         private void StopListeningProcess()
         {
-            // Only a thread in the Running state is aborted. A discovery thread that is sleeping
-            // reports WaitSleepJoin and is left running.
-            if (tDiscovery != null && tDiscovery.ThreadState == System.Threading.ThreadState.Running)
+            // Any live discovery thread is aborted, also one that sleeps between scans.
+            if (tDiscovery != null && tDiscovery.IsAlive)
             {
                 ShowBalloonTip(BluetoothAdvertisingSoftwareWPF.Properties.Resources.DiscoveryDisabled + " " + Utils.TimeNow(),  BalloonType.Info);
 
@@ -525,9 +526,9 @@ namespace BluetoothAdvertisingSoftwareWPF
 			{
 				ShowBalloonTip(BluetoothAdvertisingSoftwareWPF.Properties.Resources.DiscoveryEnabled + " " + Utils.TimeNow(),  BalloonType.Info);
 
-				// A new discovery thread is created only when none exists or the current one is
-				// not in the Running state.
-				if ((tDiscovery == null) || tDiscovery.ThreadState != System.Threading.ThreadState.Running)
+				// A new discovery thread is created only when none exists or the current one has
+				// ended.
+				if ((tDiscovery == null) || !tDiscovery.IsAlive)
 				{
 					tDiscovery = new Thread(new ThreadStart(DiscoveryDevices));
 					tDiscovery.SetApartmentState(ApartmentState.STA);
@@ -687,6 +688,8 @@ namespace BluetoothAdvertisingSoftwareWPF
             {
                 ShowBalloonTip(deviceFoundText, BalloonType.Info);
                 ServiceTools.WriteLog(deviceFoundText);
+                if (Properties.Settings.Default.EnableSounds)
+                    Utils.PlaySound(SoundType.FoundDevice);
             }
         }
 
@@ -993,7 +996,7 @@ namespace BluetoothAdvertisingSoftwareWPF
         			App.Current.ElementList.Remove(element);
         		}
 
-			ServiceTools.WriteLog("VCard \"" + vcard.Name + "\" was deleted at " + Utils.TimeNow());
+			ServiceTools.WriteLog("VCard \"" + vcard.VCardElement.Name + "\" was deleted at " + Utils.TimeNow());
 			EnableDisableRemoveAllButton();
 		}
 
@@ -1002,13 +1005,15 @@ namespace BluetoothAdvertisingSoftwareWPF
 		/// </summary>
 		private void CommandRemoveAllFilesVCards_Executed(object sender, ExecutedRoutedEventArgs e)
 		{
-			ServiceTools.WriteLog("All files and vcards were deleted at" + Utils.TimeNow());
+			ServiceTools.WriteLog("All files and vcards were deleted at " + Utils.TimeNow());
 			spFileList.Children.Clear();
 
 			lock (lockerElementList)
 			{
 				App.Current.ElementList.Clear();
 			}
+
+			EnableDisableRemoveAllButton();
 
 		}
 
@@ -1377,6 +1382,8 @@ namespace BluetoothAdvertisingSoftwareWPF
                     // and the checkboxes are refreshed to show them.
                     App.Current.SendFilesEnabled = sendFiles;
                     App.Current.SendBusinessCardEnabled = sendVCards;
+                    Properties.Settings.Default.DiscoverAutomatically = autoSearch;
+                    Properties.Settings.Default.EnableSounds = sound;
 					UpdateSendCheckboxesByVars();
 
                    
@@ -1496,6 +1503,9 @@ namespace BluetoothAdvertisingSoftwareWPF
 				TipsWindow aboutWindow = new TipsWindow();
 				aboutWindow.ShowDialog();
 			}
+
+			if (Properties.Settings.Default.DiscoverAutomatically)
+				MyCommands.CommandDiscovery.Execute(null, this);
 		}
 	}
 }

@@ -66,6 +66,7 @@ namespace BluetoothAdvertisingSoftwareWPF
             // Save before raising SettingsChanged so handlers that read Settings.Default see the
             // persisted values.
             BluetoothAdvertisingSoftwareWPF.Properties.Settings.Default.Save();
+            BluetoothAdvertisingSoftwareWPF.Core.Utils.SetAutoStartup(Settings.Default.AutoStartup);
             if(SettingsChanged!=null)
                 SettingsChanged();
             Close();

@@ -62,6 +62,21 @@ public class RegistrationTests : IDisposable
     }
 }
 
+public class AutoStartupTests
+{
+    [Fact]
+    public void StartWithWindowsSetsAndRemovesTheRunValue()
+    {
+        const string run = @"HKEY_CURRENT_USER\SOFTWARE\Microsoft\Windows\CurrentVersion\Run";
+
+        Utils.SetAutoStartup(true);
+        Assert.Equal(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Bluetooth Advertising Software.exe"), Registry.GetValue(run, "Bluetooth Advertising Software.exe", null));
+
+        Utils.SetAutoStartup(false);
+        Assert.Null(Registry.GetValue(run, "Bluetooth Advertising Software.exe", null));
+    }
+}
+
 public class DeviceNameTests
 {
     [Fact]

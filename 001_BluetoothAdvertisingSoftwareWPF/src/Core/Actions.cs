@@ -443,7 +443,8 @@ namespace BluetoothAdvertisingSoftwareWPF.Core
 
 		/// <summary>
 		/// Per-device loop that never returns. Every 2 seconds it reads this device's sent history
-		/// and the current element list, and sends each element that has not already been sent.
+		/// and the current element list, and, while discovery is on and the device is not denied,
+		/// sends each element that has not already been sent.
 		/// Matching goes by file name for files and by name, phone, website and email for business
 		/// cards.
 		/// </summary>
@@ -489,6 +490,14 @@ namespace BluetoothAdvertisingSoftwareWPF.Core
 				{
 					if (lockTaken_)
 						Monitor.Exit(lockerElementList);
+				}
+
+				// A device with any deny entry (unticked by the user, refused by its owner or failed
+				// three times) gets nothing new.
+				bool denied;
+				lock (denyList)
+				{
+					denied = denyList.Where(x => x.Device.DeviceAddress == device.DeviceAddress).Count() > 0;
 				}
 
 				foreach (ISendElement item in elementList)
@@ -546,7 +555,8 @@ namespace BluetoothAdvertisingSoftwareWPF.Core
 							}
 						}
 
-						if (toSend)
+						// Nothing is sent while discovery is switched off.
+						if (toSend && !denied && ((App)Application.Current).Sending)
 						{
 								SendElement(item, device);
 						}
@@ -625,9 +635,13 @@ namespace BluetoothAdvertisingSoftwareWPF.Core
 
 					if (!library.IsDeviceInRange(device))
 					{
-						// An out-of-range device leaves the recorded entry in Sending status,
-						// which still blocks a resend by SendElements, and it is counted neither
+						// Out of range means "try later": the record is taken out again, so the
+						// next pass of SendElements sends the element again. It is counted neither
 						// as a success nor as a failure.
+						lock (locker)
+						{
+							((App)Application.Current).ThreadList[device.DeviceAddress.ToString()].Remove(d);
+						}
 						return;
 					}
 
@@ -728,9 +742,13 @@ namespace BluetoothAdvertisingSoftwareWPF.Core
 
 			if (transmissionError)
 			{
-				// Counts failures in deviceElementsSend, which is filled only by the obsolete
-				// SendFiles, not by the ThreadList history this method writes to.
-				var c = deviceElementsSend.Where(i => i.Address == d.Address && i.Status == Status.Failed).Count();
+				// Counts the device's failed attempts in its ThreadList history, where every attempt
+				// is recorded.
+				int c;
+				lock (locker)
+				{
+					c = ((App)Application.Current).ThreadList[device.DeviceAddress.ToString()].Where(i => i.Status == Status.Failed).Count();
+				}
 
 				if (c >= 3)
 				{
@@ -780,8 +798,8 @@ namespace BluetoothAdvertisingSoftwareWPF.Core
 			{
 				if (item == null)
 				{
-					// If the address is not in the latest scan, d is null and the entry's Device
-					// is null. Later lookups that read Device.DeviceAddress would then throw.
+					// If the address is not in the latest scan, the entry gets a device info made
+					// for the address, so later lookups by Device.DeviceAddress still work.
 					BluetoothDeviceInfo d = (from i in deviceList
 											 where i.DeviceAddress.Sap == address.Sap &&
 											 i.DeviceAddress.Nap == address.Nap
@@ -789,7 +807,7 @@ namespace BluetoothAdvertisingSoftwareWPF.Core
 
 					denyList.Add(new DenyDeviceElement()
 					{
-						Device = d,
+						Device = d ?? new BluetoothDeviceInfo(address),
 						Status = DenyStatus.DeniedByUser
 					});
 				}

@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using BluetoothAdvertisingSoftwareCommonLibrary;
 using InTheHand.Net.Bluetooth;
+using Microsoft.Win32;
 
 namespace BluetoothAdvertisingSoftwareWPF.Core
 {
@@ -81,6 +82,34 @@ namespace BluetoothAdvertisingSoftwareWPF.Core
             }
         }
 
+
+        /// <summary>
+        /// Sets or removes the program's value under the current user's Run key, as the
+        /// installer's custom action writes it: the program's path in its folder.
+        /// </summary>
+        public static void SetAutoStartup(bool enabled)
+        {
+            try
+            {
+                if (enabled)
+                {
+                    Registry.SetValue("HKEY_CURRENT_USER\\SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", "Bluetooth Advertising Software.exe",
+                        Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Bluetooth Advertising Software.exe"));
+                }
+                else
+                {
+                    using (RegistryKey run = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true))
+                    {
+                        if (run != null)
+                            run.DeleteValue("Bluetooth Advertising Software.exe", false);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                ServiceTools.WriteToWebService("SetAutoStartup() failed", ex, ErrorLevel.Error);
+            }
+        }
 
         /// <summary>
         /// Maps a reported device class to a localized kind; any class not listed falls back to the
