@@ -95,8 +95,8 @@ namespace BluetoothAdvertisingSoftwareWPF
             }
 
             DeviceRectangle.Fill = image;
-            // The name and type lines are written once here; ToolTipOpening only ever appends to
-            // this text.
+            // The name and type lines are written once here and kept; ToolTipOpening starts from
+            // them each time it lists the transfers.
             tbTooltip.Text = Properties.Resources.DeviceName + ": " + bluetoothDevice.DeviceName + "\r\n";
             tbTooltip.Text += Properties.Resources.DeviceType + ": " + deviceType + "\r\n";
             deviceDescription = tbTooltip.Text;
