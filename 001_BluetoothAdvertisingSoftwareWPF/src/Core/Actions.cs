@@ -492,14 +492,6 @@ namespace BluetoothAdvertisingSoftwareWPF.Core
 						Monitor.Exit(lockerElementList);
 				}
 
-				// A device with any deny entry (unticked by the user, refused by its owner or failed
-				// three times) gets nothing new.
-				bool denied;
-				lock (denyList)
-				{
-					denied = denyList.Where(x => x.Device.DeviceAddress == device.DeviceAddress).Count() > 0;
-				}
-
 				foreach (ISendElement item in elementList)
 				{
 					bool toSend = true;
@@ -553,6 +545,15 @@ namespace BluetoothAdvertisingSoftwareWPF.Core
 							{
 								toSend = false;
 							}
+						}
+
+						// A device with any deny entry (unticked by the user, refused by its owner or
+						// failed three times) gets nothing new. It is looked up before each element,
+						// so nothing follows a refusal or a third failure in the same pass.
+						bool denied;
+						lock (denyList)
+						{
+							denied = denyList.Where(x => x.Device.DeviceAddress == device.DeviceAddress).Count() > 0;
 						}
 
 						// Nothing is sent while discovery is switched off.

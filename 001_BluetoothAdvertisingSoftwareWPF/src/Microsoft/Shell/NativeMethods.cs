@@ -9,15 +9,15 @@ namespace Microsoft.Shell
     using System.Security;
 
     /// <summary>
-    /// Skips the runtime's security stack walk on each native call made through this class.
-    /// </summary>
-    /// <summary>
     /// Window message identifiers, as MessageHandler receives them.
     /// </summary>
     internal enum WM
     {
     }
 
+    /// <summary>
+    /// Skips the runtime's security stack walk on each native call made through this class.
+    /// </summary>
     [SuppressUnmanagedCodeSecurity]
     internal static class NativeMethods
     {
