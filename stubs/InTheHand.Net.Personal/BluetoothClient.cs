@@ -1,7 +1,6 @@
 // Stand-in for 32feet.NET's discovery client and device info (see Radio.cs for the folder layout).
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Net.Sockets;
 using InTheHand.Net.Bluetooth;
 
@@ -56,11 +55,7 @@ namespace InTheHand.Net.Sockets
 
         internal bool InRange
         {
-            get
-            {
-                string folder = Radio.DeviceFolder(address);
-                return folder != null && !File.Exists(Path.Combine(folder, "away"));
-            }
+            get { return Radio.InRangeFolder(address) != null; }
         }
 
         /// <summary>Reads the device's name and class again.</summary>

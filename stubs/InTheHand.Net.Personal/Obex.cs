@@ -49,8 +49,8 @@ namespace InTheHand.Net
 
         public override WebResponse GetResponse()
         {
-            string device = Radio.DeviceFolder(BluetoothAddress.Parse(uri.Host));
-            if (device == null || File.Exists(Path.Combine(device, "away")))
+            string device = Radio.InRangeFolder(BluetoothAddress.Parse(uri.Host));
+            if (device == null)
                 throw new SocketException(10060); // the connection attempt timed out
 
             if (File.Exists(Path.Combine(device, "refuse")))

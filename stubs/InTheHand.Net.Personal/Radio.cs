@@ -171,8 +171,8 @@ namespace InTheHand.Net.Bluetooth
         /// <summary>Pairs when the device is in range and the PIN is the one it holds.</summary>
         public static bool PairRequest(BluetoothAddress device, string pin)
         {
-            string folder = Radio.DeviceFolder(device);
-            if (folder == null || File.Exists(Path.Combine(folder, "away")))
+            string folder = Radio.InRangeFolder(device);
+            if (folder == null)
                 return false;
             string devicePin = Radio.ReadText(folder, "pin");
             return devicePin != null && devicePin == pin;
@@ -195,6 +195,13 @@ namespace InTheHand.Net.Bluetooth
                 return null;
             string folder = Path.Combine(radio, address.ToString());
             return Directory.Exists(folder) ? folder : null;
+        }
+
+        /// <summary>The device's folder while it is in range: it exists and holds no "away" file.</summary>
+        internal static string InRangeFolder(BluetoothAddress address)
+        {
+            string folder = DeviceFolder(address);
+            return folder == null || File.Exists(Path.Combine(folder, "away")) ? null : folder;
         }
 
         internal static List<BluetoothAddress> Devices()
