@@ -2,25 +2,27 @@ using System;
 
 namespace BluetoothAdvertisingSoftwareCommonLibrary
 {
-    // The OBEX result of a push that did not succeed, as BluetoothLibrary.SendFile maps it.
+    // The OBEX result of a push that did not succeed, as BluetoothLibrary.SendFile maps it. The
+    // receiver's refusals (client errors but the time-out) derive from BadRequestException, so a
+    // caller that catches it takes every refusal.
 
     public class BadRequestException : Exception
     {
     }
 
-    public class ConflictException : Exception
+    public class ConflictException : BadRequestException
     {
     }
 
-    public class ForbiddenException : Exception
+    public class ForbiddenException : BadRequestException
     {
     }
 
-    public class NotAcceptableException : Exception
+    public class NotAcceptableException : BadRequestException
     {
     }
 
-    public class NotFoundException : Exception
+    public class NotFoundException : BadRequestException
     {
     }
 
@@ -36,7 +38,7 @@ namespace BluetoothAdvertisingSoftwareCommonLibrary
     {
     }
 
-    public class UnauthorizedException : Exception
+    public class UnauthorizedException : BadRequestException
     {
     }
 }

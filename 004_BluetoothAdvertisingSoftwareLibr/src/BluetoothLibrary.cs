@@ -71,9 +71,11 @@ namespace BluetoothAdvertisingSoftwareLibrary
             }
             catch (Exception ex)
             {
-                // A timeout is recognised only by this exact message text. Every other failure is
-                // rethrown as a plain Exception carrying just the message.
-                if (ex.Message.Contains("A connection attempt failed because the connected party did not properly respond after a period of time, or established connection failed because connected host has failed to respond"))
+                // A timeout is recognised by the socket error that the request's exception carries,
+                // whatever the system's language. Every other failure is rethrown as a plain
+                // Exception carrying just the message.
+                SocketException socketException = ex.InnerException as SocketException;
+                if (socketException != null && socketException.SocketErrorCode == SocketError.TimedOut)
                     throw new RequestTimeoutException();
                 else
                     throw new Exception(ex.Message);
@@ -91,48 +93,48 @@ namespace BluetoothAdvertisingSoftwareLibrary
                       
             if (response != null)
             {
-                // The status is read before Close so it is still available afterwards.
-                ObexStatusCode sc = response.StatusCode;
+                // The status is read before Close so it is still available afterwards. Without its
+                // Final bit it is compared whole, since codes share bits (0x53 holds Continue's 0x10,
+                // 0x43 BadRequest's 0x40). Continue or OK counts as success, and any code matching
+                // none of these throws a plain Exception.
+                ObexStatusCode sc = response.StatusCode & ~ObexStatusCode.Final;
                 response.Close();
-                // Flags are tested in order and the first match wins. Continue or OK counts as
-                // success, and any code matching none of these throws a plain Exception.
-                if ((sc & ObexStatusCode.Continue) == ObexStatusCode.Continue
-                    || (sc & ObexStatusCode.OK) == ObexStatusCode.OK)
+                if (sc == ObexStatusCode.Continue || sc == ObexStatusCode.OK)
                 { // Success
                 }
-                else if ((sc & ObexStatusCode.BadRequest) == ObexStatusCode.BadRequest)
+                else if (sc == ObexStatusCode.BadRequest)
                 {
                     throw new BadRequestException();
                 }
-                else if ((sc & ObexStatusCode.Conflict) == ObexStatusCode.Conflict)
+                else if (sc == ObexStatusCode.Conflict)
                 {
                     throw new ConflictException();
                 }
-                else if ((sc & ObexStatusCode.Forbidden) == ObexStatusCode.Forbidden)
+                else if (sc == ObexStatusCode.Forbidden)
                 {
                     throw new ForbiddenException();
                 }
-                else if ((sc & ObexStatusCode.NotAcceptable) == ObexStatusCode.NotAcceptable)
+                else if (sc == ObexStatusCode.NotAcceptable)
                 {
                     throw new NotAcceptableException();
                 }
-                else if ((sc & ObexStatusCode.NotFound) == ObexStatusCode.NotFound)
+                else if (sc == ObexStatusCode.NotFound)
                 {
                     throw new NotFoundException();
                 }
-                else if ((sc & ObexStatusCode.NotImplemented) == ObexStatusCode.NotImplemented)
+                else if (sc == ObexStatusCode.NotImplemented)
                 {
                     throw new BluetoothAdvertisingSoftwareCommonLibrary.NotImplementedException();
                 }
-                else if ((sc & ObexStatusCode.RequestTimeout) == ObexStatusCode.RequestTimeout)
+                else if (sc == ObexStatusCode.RequestTimeout)
                 {
                     throw new RequestTimeoutException();
                 }
-                else if ((sc & ObexStatusCode.ServiceUnavailable) == ObexStatusCode.ServiceUnavailable)
+                else if (sc == ObexStatusCode.ServiceUnavailable)
                 {
                     throw new ServiceUnavailableException();
                 }
-                else if ((sc & ObexStatusCode.Unauthorized) == ObexStatusCode.Unauthorized)
+                else if (sc == ObexStatusCode.Unauthorized)
                 {
                     throw new UnauthorizedException();
                 }

@@ -50,11 +50,15 @@ namespace InTheHand.Net
         public override WebResponse GetResponse()
         {
             string device = Radio.InRangeFolder(BluetoothAddress.Parse(uri.Host));
-            if (device == null)
-                throw new SocketException(10060); // the connection attempt timed out
+            if (device == null) // the connection attempt timed out
+                throw new WebException("Connect failed.", new SocketException(10060), WebExceptionStatus.ConnectFailure, null);
 
-            if (File.Exists(Path.Combine(device, "refuse")))
-                return new ObexWebResponse(ObexStatusCode.Forbidden | ObexStatusCode.Final);
+            string refuse = Path.Combine(device, "refuse");
+            if (File.Exists(refuse))
+            {
+                string code = File.ReadAllText(refuse).Trim();
+                return new ObexWebResponse((code.Length == 0 ? ObexStatusCode.Forbidden : (ObexStatusCode)Convert.ToByte(code, 16)) | ObexStatusCode.Final);
+            }
 
             string inbox = Path.Combine(device, "inbox");
             Directory.CreateDirectory(inbox);

@@ -1,8 +1,8 @@
 // Stand-in for 32feet.NET's radio, discovery and pairing. BLUETOOTH_STANDIN_DIR names the radio's
 // folder (unset or missing: no radio); its file "mode" holds the radio mode (missing: Connectable).
 // Each sub-folder named by a 12-hex-digit address is one device, holding "name" and "class" (its
-// class of device, hex); a file "away" puts it out of range, "refuse" makes its owner refuse pushes,
-// and "pin" holds the PIN it pairs with.
+// class of device, hex); a file "away" puts it out of range, "refuse" makes its owner refuse pushes
+// (Forbidden, or the hex OBEX code the file holds), and "pin" holds the PIN it pairs with.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

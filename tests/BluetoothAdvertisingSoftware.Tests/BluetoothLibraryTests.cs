@@ -61,13 +61,27 @@ public class BluetoothLibraryTests : IDisposable
     }
 
     [Fact]
-    public void ARefusedPushThrowsBadRequest()
+    public void ARefusedPushThrowsForbidden()
     {
         string file = Path.Combine(radio.Folder, "offer.txt");
         File.WriteAllText(file, "offer");
 
-        Assert.Throws<BadRequestException>(() => library.SendFile(BluetoothAddress.Parse("0012A1B2C3D5"), file));
+        Assert.Throws<ForbiddenException>(() => library.SendFile(BluetoothAddress.Parse("0012A1B2C3D5"), file));
         Assert.False(Directory.Exists(Path.Combine(refusing, "inbox")));
+    }
+
+    [Theory]
+    [InlineData("48", typeof(RequestTimeoutException))]
+    [InlineData("51", typeof(BluetoothAdvertisingSoftwareCommonLibrary.NotImplementedException))]
+    [InlineData("53", typeof(ServiceUnavailableException))]
+    [InlineData("50", typeof(Exception))]
+    public void EachOtherAnswerThrowsItsOwnException(string code, Type expected)
+    {
+        string file = Path.Combine(radio.Folder, "offer.txt");
+        File.WriteAllText(file, "offer");
+        File.WriteAllText(Path.Combine(refusing, "refuse"), code);
+
+        Assert.IsType(expected, Record.Exception(() => library.SendFile(BluetoothAddress.Parse("0012A1B2C3D5"), file)));
     }
 
     [Fact]
