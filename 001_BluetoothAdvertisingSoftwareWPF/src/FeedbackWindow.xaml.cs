@@ -81,14 +81,18 @@ namespace BluetoothAdvertisingSoftwareWPF
 
         void client_ToolFeedBackCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
         {
+            // The client's channel is released: closed after the answer, aborted after an error.
+            LogServiceSoapClient client = (LogServiceSoapClient)sender;
             if (e.Error == null)
             {
+                client.Close();
 
                 if (MessageBox.Show(BluetoothAdvertisingSoftwareWPF.Properties.Resources.FeedbackThanks) == MessageBoxResult.OK)
                     this.Close();
             }
             else
             {
+                client.Abort();
                 // Every error is reported as being offline, not only a lost connection.
                 if (MessageBox.Show("You are offline now. Please, connect to internet and try again or write email to support@vendor.example") == MessageBoxResult.OK)
                 {

@@ -302,7 +302,7 @@ namespace BluetoothAdvertisingSoftwareWPF
 
         void act_FileSuccess(string txt)
         {
-            successful ++;
+            Interlocked.Increment(ref successful);
 			
 			UpdateSuccess();
             ShowBalloonTip(txt, BalloonType.Info);
@@ -315,7 +315,7 @@ namespace BluetoothAdvertisingSoftwareWPF
 
         void act_FileRejected(string txt)
         {
-            rejected ++;
+            Interlocked.Increment(ref rejected);
 			
             UpdateReject();
 			ShowBalloonTip(txt, BalloonType.Info);
@@ -328,7 +328,7 @@ namespace BluetoothAdvertisingSoftwareWPF
 
         void act_FileFailed(string txt)
         {
-            failed ++;
+            Interlocked.Increment(ref failed);
 			
 			UpdateFailure();
 			ShowBalloonTip(txt, BalloonType.Info);
@@ -527,7 +527,10 @@ namespace BluetoothAdvertisingSoftwareWPF
 				ShowBalloonTip(BluetoothAdvertisingSoftwareWPF.Properties.Resources.DiscoveryEnabled + " " + Utils.TimeNow(),  BalloonType.Info);
 
 				// A new discovery thread is created only when none exists or the current one has
-				// ended.
+				// ended. One that was stopped during a scan ends only when the scan returns, so it is
+				// waited for: discovery starts again, and never twice.
+				if (tDiscovery != null)
+					tDiscovery.Join();
 				if ((tDiscovery == null) || !tDiscovery.IsAlive)
 				{
 					tDiscovery = new Thread(new ThreadStart(DiscoveryDevices));
@@ -801,9 +804,10 @@ namespace BluetoothAdvertisingSoftwareWPF
             settingsWindow.ShowDialog();
 
 			// Reloads the send flags after the dialog closes, so changes made in settings apply to
-			// the next transfers.
+			// the next transfers, and the checkboxes are refreshed to show them.
 			App.Current.SendFilesEnabled = Properties.Settings.Default.SendFiles;
 			App.Current.SendBusinessCardEnabled = Properties.Settings.Default.SendVCards;
+			UpdateSendCheckboxesByVars();
         }
 
 		void settingsWindow_SettingsChanged()
@@ -1032,7 +1036,9 @@ namespace BluetoothAdvertisingSoftwareWPF
 			}
 
 			// The listening flag and App.Current.Sending are toggled together on every press,
-			// including when an expired trial blocks the start.
+			// except when an expired trial has blocked the start.
+			if (!listening && isTrialExpired)
+				return;
 			listening = !listening;
 			App.Current.Sending = !App.Current.Sending;
 		}

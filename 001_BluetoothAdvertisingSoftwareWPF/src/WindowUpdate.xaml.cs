@@ -15,8 +15,8 @@ namespace BluetoothAdvertisingSoftwareWPF
             // Manual placement near the bottom right of the work area: 20 px from the right edge,
             // 10 px above the bottom, using the Width and Height set in XAML (340 by 160).
             this.WindowStartupLocation = WindowStartupLocation.Manual;
-            this.Left = SystemParameters.WorkArea.Width - this.Width - 20;
-            this.Top = SystemParameters.WorkArea.Height - this.Height - 10;
+            this.Left = SystemParameters.WorkArea.Right - this.Width - 20;
+            this.Top = SystemParameters.WorkArea.Bottom - this.Height - 10;
         }
         public delegate void UpdateDelegate();
         

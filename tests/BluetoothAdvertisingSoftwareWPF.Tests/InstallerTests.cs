@@ -6,8 +6,6 @@ using BluetoothInstaller;
 using Microsoft.Win32;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 /// <summary>Does the installer host's part: the host calls OnAfterInstall after installing.</summary>
 public class HostedInstaller : Installer1
 {

@@ -1,6 +1,8 @@
 using System;
 using BluetoothAdvertisingSoftwareWPF.Core;
+using InTheHand.Net;
 using InTheHand.Net.Bluetooth;
+using InTheHand.Net.Sockets;
 using Microsoft.Win32;
 using Xunit;
 using Resources = BluetoothAdvertisingSoftwareWPF.Properties.Resources;
@@ -86,5 +88,31 @@ public class DeviceNameTests
         Assert.Equal(Resources.DeviceTypeSmartphone, Utils.DeviceName(DeviceClass.SmartPhone));
         Assert.Equal(Resources.DeviceTypeAccessPoint, Utils.DeviceName(DeviceClass.AccessPoint33To50));
         Assert.Equal(Resources.DeviceTypeComputer, Utils.DeviceName(DeviceClass.Phone));
+    }
+}
+
+public class SendingQueueTests : IDisposable
+{
+    private readonly StandInRadio radio = new StandInRadio();
+
+    public void Dispose()
+    {
+        radio.Dispose();
+    }
+
+    [Fact]
+    public void AnItemForADeviceOutOfRangeLeavesTheQueue()
+    {
+        radio.AddDevice("0012A1B2C3D6", "Away", "200204", "away");
+        var queue = new System.Collections.Generic.List<DeviceFileQueueElement>
+        {
+            new DeviceFileQueueElement { Device = new BluetoothDeviceInfo(BluetoothAddress.Parse("0012A1B2C3D6")), Filename = "offer.txt", Type = ElementType.File }
+        };
+
+#pragma warning disable 612
+        Assert.True(System.Threading.Tasks.Task.Run(() => Actions.SendFiles(queue)).Wait(10000));
+#pragma warning restore 612
+        Assert.Empty(queue);
+        Assert.DoesNotContain(Actions.DeviceElementsSend, d => d.Status == Status.Sending);
     }
 }

@@ -201,8 +201,10 @@ namespace BluetoothAdvertisingSoftwareWPF.Core
 
 						if (!library.IsDeviceInRange(item.Device))
 						{
-							// Skips without RemoveAt, so the same head item is tried again. Each
-							// try adds another Sending record.
+							// Out of range means "try later": the record is taken out again and the
+							// item leaves the queue, so the next PrepareQueue puts it back.
+							deviceElementsSend.Remove(d);
+							queue.RemoveAt(0);
 							continue;
 						}
 
@@ -399,10 +401,13 @@ namespace BluetoothAdvertisingSoftwareWPF.Core
 						d.Device = item;
 						// A device is shown inactive if it has any deny entry at all, whether
 						// refused by the owner, failed or denied by the user.
-						d.IsActive = ((from a in denyList
-						               where a.Device.DeviceAddress.Sap == item.DeviceAddress.Sap &&
-						                a.Device.DeviceAddress.Nap == item.DeviceAddress.Nap
-						               select a).FirstOrDefault() == null);
+						lock (denyList)
+						{
+							d.IsActive = ((from a in denyList
+							               where a.Device.DeviceAddress.Sap == item.DeviceAddress.Sap &&
+							                a.Device.DeviceAddress.Nap == item.DeviceAddress.Nap
+							               select a).FirstOrDefault() == null);
+						}
 						list.Add(d);
 				
 
@@ -418,7 +423,9 @@ namespace BluetoothAdvertisingSoftwareWPF.Core
 						    }));
 						
 						    // The thread starts before its ThreadList entry is added. SendElements
-						    // sees a null list until then and sends nothing on that pass.
+						    // sees a null list until then and sends nothing on that pass. Its loop
+						    // never ends, so it runs in the background and ends with the program.
+						    thread.IsBackground = true;
 						    thread.Start();
 						    thread.Name = item.DeviceAddress.ToString();
 
@@ -661,7 +668,7 @@ namespace BluetoothAdvertisingSoftwareWPF.Core
 				d.Status = Status.Sent;
 				d.DateSentOrFailure = DateTime.Now;
 
-				successful++;
+				Interlocked.Increment(ref successful);
 
 				if (FileSuccess != null)
 					FileSuccess(msg);
@@ -671,7 +678,7 @@ namespace BluetoothAdvertisingSoftwareWPF.Core
 				d.Status = Status.Rejected;
 				d.DateSentOrFailure = DateTime.Now;
 
-				rejected++;
+				Interlocked.Increment(ref rejected);
 
 				if (type == ElementType.File)
 					msg = String.Format(Properties.Resources.RefusedFile, Path.GetFileName(((FileElement)element).Filename), device.DeviceName, Utils.TimeNow());
@@ -682,26 +689,26 @@ namespace BluetoothAdvertisingSoftwareWPF.Core
 				if (FileRejected != null)
 					FileRejected(msg);
 
-				// Only one RejectedByOwner entry is kept per address. The check runs outside the
-				// lock on denyList.
-				if (denyList.Where(x => x.Device.DeviceAddress == device.DeviceAddress && x.Status == DenyStatus.RejectedByOwner).Count() == 0)
+				// Only one RejectedByOwner entry is kept per address. The check runs inside the
+				// lock on denyList, with the add.
+				bool t = false;
+				try
 				{
-					bool t = false;
-					try
-					{
-						Monitor.Enter(denyList, ref t);
+					Monitor.Enter(denyList, ref t);
 
+					if (denyList.Where(x => x.Device.DeviceAddress == device.DeviceAddress && x.Status == DenyStatus.RejectedByOwner).Count() == 0)
+					{
 						denyList.Add(new DenyDeviceElement()
 						{
 							Device = device,
 							Status = DenyStatus.RejectedByOwner
 						});
 					}
-					finally
-					{
-						if (t)
-							Monitor.Exit(denyList);
-					}
+				}
+				finally
+				{
+					if (t)
+						Monitor.Exit(denyList);
 				}
 			}
 			catch (RequestTimeoutException)
@@ -709,7 +716,7 @@ namespace BluetoothAdvertisingSoftwareWPF.Core
 				d.Status = Status.Failed;
 				d.DateSentOrFailure = DateTime.Now;
 
-				failed++;
+				Interlocked.Increment(ref failed);
 
 				if (type == ElementType.File)
 					msg = String.Format(Properties.Resources.RefusedFile, Path.GetFileName(((FileElement)element).Filename), device.DeviceName, Utils.TimeNow());
@@ -727,7 +734,7 @@ namespace BluetoothAdvertisingSoftwareWPF.Core
 				d.Status = Status.Failed;
 				d.DateSentOrFailure = DateTime.Now;
 
-				failed++;
+				Interlocked.Increment(ref failed);
 
 				if (type == ElementType.File)
 					msg = String.Format(Properties.Resources.RefusedFile, Path.GetFileName(((FileElement)element).Filename), device.DeviceName, Utils.TimeNow());
@@ -753,24 +760,24 @@ namespace BluetoothAdvertisingSoftwareWPF.Core
 
 				if (c >= 3)
 				{
-					if (denyList.Where(i => i.Device.DeviceAddress == d.Address && i.Status == DenyStatus.Failed).Count() == 0)
+					bool t = false;
+					try
 					{
-						bool t = false;
-						try
-						{
-							Monitor.Enter(denyList, ref t);
+						Monitor.Enter(denyList, ref t);
 
+						if (denyList.Where(i => i.Device.DeviceAddress == d.Address && i.Status == DenyStatus.Failed).Count() == 0)
+						{
 							denyList.Add(new DenyDeviceElement()
 							{
 								Device = device,
 								Status = DenyStatus.Failed
 							});
 						}
-						finally
-						{
-							if (t)
-								Monitor.Exit(denyList);
-						}
+					}
+					finally
+					{
+						if (t)
+							Monitor.Exit(denyList);
 					}
 				}
 			}
@@ -783,34 +790,38 @@ namespace BluetoothAdvertisingSoftwareWPF.Core
 		/// </summary>
 		public static void AllowDenyDevice(BluetoothAddress address, bool isChecked)
 		{
-			DenyDeviceElement item = (from i in denyList
-									  where i.Device.DeviceAddress.Sap == address.Sap &&
-									  i.Device.DeviceAddress.Nap == address.Nap && i.Status == DenyStatus.DeniedByUser
-									  select i).FirstOrDefault();
-
-			if (isChecked)
+			// The sending threads add to denyList too, so it is read and changed under its lock.
+			lock (denyList)
 			{
-				if (item != null)
-				{
-					denyList.Remove(item);
-				}
-			}
-			else
-			{
-				if (item == null)
-				{
-					// If the address is not in the latest scan, the entry gets a device info made
-					// for the address, so later lookups by Device.DeviceAddress still work.
-					BluetoothDeviceInfo d = (from i in deviceList
-											 where i.DeviceAddress.Sap == address.Sap &&
-											 i.DeviceAddress.Nap == address.Nap
-											 select i).FirstOrDefault();
+				DenyDeviceElement item = (from i in denyList
+										  where i.Device.DeviceAddress.Sap == address.Sap &&
+										  i.Device.DeviceAddress.Nap == address.Nap && i.Status == DenyStatus.DeniedByUser
+										  select i).FirstOrDefault();
 
-					denyList.Add(new DenyDeviceElement()
+				if (isChecked)
+				{
+					if (item != null)
 					{
-						Device = d ?? new BluetoothDeviceInfo(address),
-						Status = DenyStatus.DeniedByUser
-					});
+						denyList.Remove(item);
+					}
+				}
+				else
+				{
+					if (item == null)
+					{
+						// If the address is not in the latest scan, the entry gets a device info made
+						// for the address, so later lookups by Device.DeviceAddress still work.
+						BluetoothDeviceInfo d = (from i in deviceList
+												 where i.DeviceAddress.Sap == address.Sap &&
+												 i.DeviceAddress.Nap == address.Nap
+												 select i).FirstOrDefault();
+
+						denyList.Add(new DenyDeviceElement()
+						{
+							Device = d ?? new BluetoothDeviceInfo(address),
+							Status = DenyStatus.DeniedByUser
+						});
+					}
 				}
 			}
 		}

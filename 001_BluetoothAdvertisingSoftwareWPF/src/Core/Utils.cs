@@ -25,6 +25,9 @@ namespace BluetoothAdvertisingSoftwareWPF.Core
         [DllImport("Winmm.dll", EntryPoint = "PlaySound")]
         private static extern bool PlayRawSound(byte[] sound, IntPtr hMod, int fdwSound);
 
+        private static object lockerSound = new object();
+        private static GCHandle playingSound;
+
 
         /// <summary>
         /// Returns the local time as two-digit hours and minutes, so 9:05 gives "09:05".
@@ -72,8 +75,16 @@ namespace BluetoothAdvertisingSoftwareWPF.Core
                     manifestResourceStream.Read(soundBytes, 0, (int)manifestResourceStream.Length);
                     // SND_MEMORY makes the first argument the in-memory WAV instead of a file
                     // name. SND_ASYNC returns at once, and SND_NODEFAULT keeps silent instead of
-                    // playing the system default on failure.
-                    PlayRawSound(soundBytes, new IntPtr(0), SND_MEMORY | SND_ASYNC | SND_NODEFAULT);
+                    // playing the system default on failure. Winmm goes on reading the WAV after
+                    // the call, so it stays pinned until the next sound has stopped it.
+                    lock (lockerSound)
+                    {
+                        GCHandle previous = playingSound;
+                        playingSound = GCHandle.Alloc(soundBytes, GCHandleType.Pinned);
+                        PlayRawSound(soundBytes, new IntPtr(0), SND_MEMORY | SND_ASYNC | SND_NODEFAULT);
+                        if (previous.IsAllocated)
+                            previous.Free();
+                    }
                 }
             }
             catch (Exception ex)
