@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
-using System.Windows;
 using InTheHand.Net.Sockets;
 using InTheHand.Net;
 using BluetoothAdvertisingSoftwareWPF.Properties;
@@ -380,19 +379,11 @@ namespace BluetoothAdvertisingSoftwareWPF.Core
 
 			KeyValuePair<string, List<SendingElement>>[] tmp;
 			
-			bool lockTaken_ = false;
-			try
+			lock (locker)
 			{
-				Monitor.Enter(locker, ref lockTaken_);
-
 				// A snapshot is taken under the lock so the device loop below can run without
 				// holding it.
-				tmp = ((IEnumerable<KeyValuePair<string, List<SendingElement>>>)((App)Application.Current).ThreadList).ToArray();
-			}
-			finally
-			{
-				if (lockTaken_)
-					Monitor.Exit(locker);
+				tmp = App.Current.ThreadList.ToArray();
 			}
 
 			foreach (BluetoothDeviceInfo item in deviceList)
@@ -429,18 +420,9 @@ namespace BluetoothAdvertisingSoftwareWPF.Core
 						    thread.Start();
 						    thread.Name = item.DeviceAddress.ToString();
 
-                            bool lockTaken = false;
-
-						    try
+						    lock (locker)
 						    {
-                                Monitor.Enter(locker, ref lockTaken);
-
-						        ((App)Application.Current).ThreadList.Add(thread.Name, new List<SendingElement>());
-						    }
-						    finally
-						    {
-						        if (lockTaken)
-						            Monitor.Exit(locker);
+						        App.Current.ThreadList.Add(thread.Name, new List<SendingElement>());
 						    }
 						}
 				}
@@ -457,46 +439,28 @@ namespace BluetoothAdvertisingSoftwareWPF.Core
 		/// </summary>
 		public static void SendElements(BluetoothDeviceInfo device)
 		{
-			((App)Application.Current).SetCulture();
+			App.Current.SetCulture();
 
 			for (; ; )
 			{
 				SendingElement[] list = null;
 
-				bool lockTaken = false;
-				
-				try
+				lock (locker)
 				{
-					Monitor.Enter(locker, ref lockTaken);
-					
 					// Looked up by the same address string that DiscoverDevices used as the key.
-					var result = ((App)Application.Current).ThreadList
+					var result = App.Current.ThreadList
 						.Where(i => i.Key == device.DeviceAddress.ToString())
 						.Select(i => i.Value).FirstOrDefault();
 
 					if (result != null)
 						list = result.ToArray();
 				}
-				finally
-				{
-					if (lockTaken)
-						Monitor.Exit(locker);
-				}
-
-				bool lockTaken_ = false;
 
 				ISendElement[] elementList;
 
-				try
+				lock (lockerElementList)
 				{
-					Monitor.Enter(lockerElementList, ref lockTaken_);
-
-					elementList = ((App)Application.Current).ElementList.ToArray();
-				}
-				finally
-				{
-					if (lockTaken_)
-						Monitor.Exit(lockerElementList);
+					elementList = App.Current.ElementList.ToArray();
 				}
 
 				foreach (ISendElement item in elementList)
@@ -512,7 +476,7 @@ namespace BluetoothAdvertisingSoftwareWPF.Core
 
 						if (item is FileElement)
 						{
-							if (((App)Application.Current).SendFilesEnabled)
+							if (App.Current.SendFilesEnabled)
 							{
 								foreach (SendingElement s in filesList)
 								{
@@ -534,7 +498,7 @@ namespace BluetoothAdvertisingSoftwareWPF.Core
 
 						if (item is VCardElement)
 						{
-							if (((App)Application.Current).SendBusinessCardEnabled)
+							if (App.Current.SendBusinessCardEnabled)
 							{
 								foreach (SendingElement s in businessCardList)
 								{
@@ -564,7 +528,7 @@ namespace BluetoothAdvertisingSoftwareWPF.Core
 						}
 
 						// Nothing is sent while discovery is switched off.
-						if (toSend && !denied && ((App)Application.Current).Sending)
+						if (toSend && !denied && App.Current.Sending)
 						{
 								SendElement(item, device);
 						}
@@ -608,23 +572,15 @@ namespace BluetoothAdvertisingSoftwareWPF.Core
 
 			try
 			{
-				bool lockTaken = false;
-				try
+				lock (locker)
 				{
 					// FirstOrDefault on a missing key returns a default pair whose Value is null,
 					// so Add would throw. That exception lands in the generic catch and is counted
 					// as a failure.
-					Monitor.Enter(locker, ref lockTaken);
-					
-					((App)Application.Current).ThreadList
+					App.Current.ThreadList
 						.Where(p => p.Key == device.DeviceAddress.ToString())
 						.FirstOrDefault()
 						.Value.Add(d);
-				}
-				finally
-				{
-					if (lockTaken)
-						Monitor.Exit(locker);
 				}
 
 				if (type == ElementType.File)
@@ -648,7 +604,7 @@ namespace BluetoothAdvertisingSoftwareWPF.Core
 						// as a success nor as a failure.
 						lock (locker)
 						{
-							((App)Application.Current).ThreadList[device.DeviceAddress.ToString()].Remove(d);
+							App.Current.ThreadList[device.DeviceAddress.ToString()].Remove(d);
 						}
 						return;
 					}
@@ -691,11 +647,8 @@ namespace BluetoothAdvertisingSoftwareWPF.Core
 
 				// Only one RejectedByOwner entry is kept per address. The check runs inside the
 				// lock on denyList, with the add.
-				bool t = false;
-				try
+				lock (denyList)
 				{
-					Monitor.Enter(denyList, ref t);
-
 					if (denyList.Where(x => x.Device.DeviceAddress == device.DeviceAddress && x.Status == DenyStatus.RejectedByOwner).Count() == 0)
 					{
 						denyList.Add(new DenyDeviceElement()
@@ -704,11 +657,6 @@ namespace BluetoothAdvertisingSoftwareWPF.Core
 							Status = DenyStatus.RejectedByOwner
 						});
 					}
-				}
-				finally
-				{
-					if (t)
-						Monitor.Exit(denyList);
 				}
 			}
 			catch (RequestTimeoutException)
@@ -755,16 +703,13 @@ namespace BluetoothAdvertisingSoftwareWPF.Core
 				int c;
 				lock (locker)
 				{
-					c = ((App)Application.Current).ThreadList[device.DeviceAddress.ToString()].Where(i => i.Status == Status.Failed).Count();
+					c = App.Current.ThreadList[device.DeviceAddress.ToString()].Where(i => i.Status == Status.Failed).Count();
 				}
 
 				if (c >= 3)
 				{
-					bool t = false;
-					try
+					lock (denyList)
 					{
-						Monitor.Enter(denyList, ref t);
-
 						if (denyList.Where(i => i.Device.DeviceAddress == d.Address && i.Status == DenyStatus.Failed).Count() == 0)
 						{
 							denyList.Add(new DenyDeviceElement()
@@ -773,11 +718,6 @@ namespace BluetoothAdvertisingSoftwareWPF.Core
 								Status = DenyStatus.Failed
 							});
 						}
-					}
-					finally
-					{
-						if (t)
-							Monitor.Exit(denyList);
 					}
 				}
 			}
