@@ -117,13 +117,13 @@ namespace BluetoothAdvertisingSoftwareWPF
         {
             // Every transfer in this device's sending history, which SendElement keeps in
             // App.ThreadList under the device's address.
-            var t = App.Current.ThreadList.Where(i => i.Key == _bluetoothDevice.DeviceAddress.ToString())
+            var transfers = App.Current.ThreadList.Where(i => i.Key == _bluetoothDevice.DeviceAddress.ToString())
                 .SelectMany(i => i.Value.ToArray()).ToList();
 
             // Rebuilt on each opening: the name and type, then one line a transfer.
             tbTooltip.Text = deviceDescription;
             string line;
-            foreach (SendingElement element in t)
+            foreach (SendingElement element in transfers)
             {
                 // Reset per element so an ElementType outside File and VCard appends an empty
                 // string rather than the previous line.

@@ -339,12 +339,12 @@ namespace BluetoothAdvertisingSoftwareWPF.Core
 
 			foreach (BluetoothDeviceInfo item in deviceList)
 			{
-				IEnumerable<BluetoothDeviceInfo> test = from i in deviceListPrev
+				IEnumerable<BluetoothDeviceInfo> inPreviousList = from i in deviceListPrev
 														where i.DeviceAddress.Sap == item.DeviceAddress.Sap &&
 														i.DeviceAddress.Nap == item.DeviceAddress.Nap
 														select i;
 
-				if (test.FirstOrDefault() == null)
+				if (inPreviousList.FirstOrDefault() == null)
 				{
 					result = false;
 					break;
@@ -615,10 +615,10 @@ namespace BluetoothAdvertisingSoftwareWPF.Core
 
 				if (type == ElementType.VCard)
 				{
-					VCardElement fe = (VCardElement)element;
+					VCardElement vcardElement = (VCardElement)element;
 
-					library.SendVCard(device.DeviceAddress, fe.VCard);
-					msg = String.Format(Properties.Resources.SentVCardToRecipientAt, Path.GetFileName(fe.VCard.Name), device.DeviceName, Utils.TimeNow());
+					library.SendVCard(device.DeviceAddress, vcardElement.VCard);
+					msg = String.Format(Properties.Resources.SentVCardToRecipientAt, Path.GetFileName(vcardElement.VCard.Name), device.DeviceName, Utils.TimeNow());
 				}
 
 				d.Status = Status.Sent;
