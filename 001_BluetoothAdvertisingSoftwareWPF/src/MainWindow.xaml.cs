@@ -1074,7 +1074,7 @@ namespace BluetoothAdvertisingSoftwareWPF
 			aboutWindow.ShowDialog();
 		}
 
-		private void CommandUpdate_Executed(object sender, ExecutedRoutedEventArgs e)
+		private void CommandRegister_Executed(object sender, ExecutedRoutedEventArgs e)
 		{
 
 			LicenseKeyWindow form = new LicenseKeyWindow();
@@ -1082,7 +1082,7 @@ namespace BluetoothAdvertisingSoftwareWPF
 			form.ShowDialog();
 		}
 
-		private void CommandUpdate_CanExecute(object sender, CanExecuteRoutedEventArgs e)
+		private void CommandRegister_CanExecute(object sender, CanExecuteRoutedEventArgs e)
 		{
 			e.CanExecute = activeRegisterLink;
 		}

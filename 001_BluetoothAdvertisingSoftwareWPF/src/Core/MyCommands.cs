@@ -47,7 +47,7 @@ namespace BluetoothAdvertisingSoftwareWPF.Core
 
             InputGestureCollection km7 = new InputGestureCollection();
             km7.Add(new KeyGesture(Key.U, ModifierKeys.Control));
-            CommandUpdate = new RoutedCommand("MyCommands", typeof(MainWindow), km7);
+            CommandRegister = new RoutedCommand("MyCommands", typeof(MainWindow), km7);
             
             InputGestureCollection km8 = new InputGestureCollection();
             km8.Add(new KeyGesture(Key.S, ModifierKeys.Control));
@@ -93,7 +93,7 @@ namespace BluetoothAdvertisingSoftwareWPF.Core
         public static RoutedCommand CommandDiscovery { get; set; }
         public static RoutedCommand CommandAboutProgram { get; set; }
         public static RoutedCommand CommandTips { get; set; }
-        public static RoutedCommand CommandUpdate { get; set; }
+        public static RoutedCommand CommandRegister { get; set; }
         public static RoutedCommand CommandSaveConfiguration { get; set; }
         public static RoutedCommand CommandSaveDefaultConfiguration { get; set; }
         public static RoutedCommand CommandLoadConfiguration { get; set; }
