@@ -517,7 +517,7 @@ namespace BluetoothAdvertisingSoftwareWPF
 			// caller has already switched it to the active one.
 			if(isTrialExpired)
 			{
-				DiscoveryNoAnimaha();
+				DiscoveryNoAnimation();
 				TrialExpiredWindow expired = new TrialExpiredWindow(BluetoothAdvertisingSoftwareWPF.Properties.Resources.YoucannotSend);
 				expired.ShowDialog();
 				return;
@@ -550,13 +550,13 @@ namespace BluetoothAdvertisingSoftwareWPF
             // Loops until the thread is aborted. There is a one-second pause between scans.
             while (true)
             {
-                bool btWorking = false;
+                bool deviceListChanged = false;
 
-                List<DeviceInfo> deviceList = Actions.DiscoverDevices(out btWorking);
+                List<DeviceInfo> deviceList = Actions.DiscoverDevices(out deviceListChanged);
            
-                // The panel is left untouched when the scan reports the radio as not working, so
-                // the last device list stays visible.
-                if (btWorking)
+                // The panel is rebuilt only when the scan found a device that the previous scan did
+                // not have; otherwise the last device list stays visible.
+                if (deviceListChanged)
                 {
                     UpdateDevicePanel(deviceList);
                 }
@@ -989,18 +989,18 @@ namespace BluetoothAdvertisingSoftwareWPF
         /// <summary>
         /// Finds the element by the card's field values, not by reference.
         /// </summary>
-        private void vcardcontrol_Delete(VCardControl vcard)
+        private void vcardcontrol_Delete(VCardControl vcardControl)
         {
-        	spFileList.Children.Remove(vcard);
+        	spFileList.Children.Remove(vcardControl);
 
-        	var element = GetVCardElement(vcard.VCardElement);
+        	var element = GetVCardElement(vcardControl.VCard);
 
         	lock (lockerElementList)
         		{
         			App.Current.ElementList.Remove(element);
         		}
 
-			ServiceTools.WriteLog("VCard \"" + vcard.VCardElement.Name + "\" was deleted at " + Utils.TimeNow());
+			ServiceTools.WriteLog("VCard \"" + vcardControl.VCard.Name + "\" was deleted at " + Utils.TimeNow());
 			EnableDisableRemoveAllButton();
 		}
 
@@ -1026,12 +1026,12 @@ namespace BluetoothAdvertisingSoftwareWPF
 		{
 			if (!listening)
 			{
-				DiscoveryAnimaha();
+				DiscoveryAnimation();
 				StartListeningProcess();
 			}
 			else
 			{
-				DiscoveryNoAnimaha();
+				DiscoveryNoAnimation();
 				StopListeningProcess();
 			}
 
@@ -1043,7 +1043,7 @@ namespace BluetoothAdvertisingSoftwareWPF
 			App.Current.Sending = !App.Current.Sending;
 		}
 
-		private void DiscoveryAnimaha()
+		private void DiscoveryAnimation()
 		{
 			BitmapImage image = new BitmapImage();
 			image.BeginInit();
@@ -1052,7 +1052,7 @@ namespace BluetoothAdvertisingSoftwareWPF
 			WpfAnimatedGif.ImageBehavior.SetAnimatedSource(imgDiscovery, image);
 		}
 
-		private void DiscoveryNoAnimaha()
+		private void DiscoveryNoAnimation()
 		{
 			BitmapImage image = new BitmapImage();
 			image.BeginInit();
@@ -1070,8 +1070,8 @@ namespace BluetoothAdvertisingSoftwareWPF
 
 		private void CommandTips_Executed(object sender, ExecutedRoutedEventArgs e)
 		{
-			TipsWindow aboutWindow = new TipsWindow();
-			aboutWindow.ShowDialog();
+			TipsWindow tipsWindow = new TipsWindow();
+			tipsWindow.ShowDialog();
 		}
 
 		private void CommandRegister_Executed(object sender, ExecutedRoutedEventArgs e)
@@ -1340,7 +1340,7 @@ namespace BluetoothAdvertisingSoftwareWPF
 
 
 								VCardElement vcardElement = new VCardElement();
-								vcardElement.VCard = vcardcontrol.VCardElement;
+								vcardElement.VCard = vcardcontrol.VCard;
 
 								lock (lockerElementList)
 								{
@@ -1356,7 +1356,7 @@ namespace BluetoothAdvertisingSoftwareWPF
 
 
 					VCardElement vcardElement = new VCardElement();
-					vcardElement.VCard = vcardcontrol.VCardElement;
+					vcardElement.VCard = vcardcontrol.VCard;
 
 					lock (lockerElementList)
 					{
@@ -1439,7 +1439,7 @@ namespace BluetoothAdvertisingSoftwareWPF
 
 
                                     VCardElement vcardElement = new VCardElement();
-                                    vcardElement.VCard = vcardcontrol.VCardElement;
+                                    vcardElement.VCard = vcardcontrol.VCard;
 
                                     lock (lockerElementList)
                                     {
@@ -1455,7 +1455,7 @@ namespace BluetoothAdvertisingSoftwareWPF
 
 
                             VCardElement vcardElement = new VCardElement();
-                            vcardElement.VCard = vcardcontrol.VCardElement;
+                            vcardElement.VCard = vcardcontrol.VCard;
 
                             lock (lockerElementList)
                             {
@@ -1505,9 +1505,9 @@ namespace BluetoothAdvertisingSoftwareWPF
 			// window blocks.
 			if (Properties.Settings.Default.StartupTips)
 			{
-				DiscoveryNoAnimaha();
-				TipsWindow aboutWindow = new TipsWindow();
-				aboutWindow.ShowDialog();
+				DiscoveryNoAnimation();
+				TipsWindow tipsWindow = new TipsWindow();
+				tipsWindow.ShowDialog();
 			}
 
 			if (Properties.Settings.Default.DiscoverAutomatically)

@@ -13,7 +13,7 @@ namespace BluetoothAdvertisingSoftwareWPF
         public event DeleteDelegate Delete;
 
         private VCard vcard;
-        public VCard VCardElement
+        public VCard VCard
         {
             get { return vcard; }
         }
