@@ -9,7 +9,7 @@ namespace BluetoothAdvertisingSoftwareWPF
 {
     public partial class FeedbackWindow : Window
     {
-        private string exError = string.Empty;
+        private string errorType = string.Empty;
 
         public FeedbackWindow()
         {
@@ -20,19 +20,19 @@ namespace BluetoothAdvertisingSoftwareWPF
         /// <summary>
         /// The tag is sent in front of the user's text, e.g. "NOT_FOUND".
         /// </summary>
-        public FeedbackWindow(string err_type)
+        public FeedbackWindow(string errorType)
         {
-            this.exError = err_type;
+            this.errorType = errorType;
             InitializeComponent();
             this.cbType.SelectedIndex = 0;
         }
 
-        private void Button_Click_1(object sender, RoutedEventArgs e)
+        private void btnSend_Click(object sender, RoutedEventArgs e)
         {
             // IsMatch is not anchored, so an address anywhere in the text passes, even with other
             // characters around it.
-            string emailValidationRexEx = @"\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*";
-            if (System.Text.RegularExpressions.Regex.IsMatch(txtEmail.Text, emailValidationRexEx))
+            string emailValidationRegEx = @"\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*";
+            if (System.Text.RegularExpressions.Regex.IsMatch(txtEmail.Text, emailValidationRegEx))
             {
                 if (!string.IsNullOrEmpty(txtText.Text))
                 {
@@ -61,7 +61,7 @@ namespace BluetoothAdvertisingSoftwareWPF
                     btnSend.IsEnabled = false;
                     // The body is "BLUETOOTH_NEW: " + tag + " " + text, e.g. "BLUETOOTH_NEW:
                     // NOT_FOUND Hello". With no tag it has two spaces.
-                    client.ToolFeedBackAsync(txtName.Text, txtEmail.Text, type, "BLUETOOTH_NEW: " + this.exError + " " +
+                    client.ToolFeedBackAsync(txtName.Text, txtEmail.Text, type, "BLUETOOTH_NEW: " + this.errorType + " " +
                         txtText.Text);
                     client.ToolFeedBackCompleted += new EventHandler<System.ComponentModel.AsyncCompletedEventArgs>(client_ToolFeedBackCompleted);
                 }

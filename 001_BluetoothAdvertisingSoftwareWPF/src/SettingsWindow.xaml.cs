@@ -39,7 +39,7 @@ namespace BluetoothAdvertisingSoftwareWPF
             }
         }
 
-        private void Button_Click_1(object sender, System.Windows.RoutedEventArgs e)
+        private void btnOK_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             // IsChecked.Value is used directly; these checkboxes are not three-state, so IsChecked
             // holds a value here.
