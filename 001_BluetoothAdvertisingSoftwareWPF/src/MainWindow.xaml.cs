@@ -1114,8 +1114,7 @@ namespace BluetoothAdvertisingSoftwareWPF
 		private void CommandLoadConfiguration_Executed(object sender, ExecutedRoutedEventArgs e)
 		{
 			// An empty path is passed to LoadFromXML.
-			string configurationFile = string.Empty;
-			FillFilesVcardsConfiguration(configurationFile);
+			FillFilesVcardsConfiguration(string.Empty);
 		}
 
 

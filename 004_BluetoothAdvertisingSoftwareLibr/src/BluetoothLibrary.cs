@@ -32,8 +32,7 @@ namespace BluetoothAdvertisingSoftwareLibrary
             if(cli == null) cli = new BluetoothClient();
             // Int32.MaxValue puts no cap on the number of devices returned, and the last true asks
             // for devices that are currently discoverable.
-            BluetoothDeviceInfo[] bdis = cli.DiscoverDevices(Int32.MaxValue, false, false, false, true);
-            return bdis.ToList();
+            return cli.DiscoverDevices(Int32.MaxValue, false, false, false, true).ToList();
         }
 
         public void EnableObexObjectPush(BluetoothDeviceInfo device)
@@ -58,8 +57,6 @@ namespace BluetoothAdvertisingSoftwareLibrary
 
         public void SendFile(BluetoothAddress address, String filename)
         {
-            Guid serviceClass = BluetoothService.ObexObjectPush;
-            BluetoothEndPoint endPoint = new BluetoothEndPoint(address, serviceClass);
             ObexWebResponse response = null;
             try
             {
@@ -145,23 +142,17 @@ namespace BluetoothAdvertisingSoftwareLibrary
 
         public bool PairRequest(BluetoothAddress address)
         {
-            bool ret = false;
-            String pin = String.Empty;
-            pin = "0000";  //<----pin
+            String pin = "0000";
             // Pairing always uses the fixed PIN "0000", and the library's success flag is returned
             // unchanged.
-            ret = BluetoothSecurity.PairRequest(address, pin);  //pair request to device.
-            return ret;
+            return BluetoothSecurity.PairRequest(address, pin);
         }
 
         public string GetRadioInfo()
         {
-            string info = String.Empty;
             BluetoothRadio radio = BluetoothRadio.PrimaryRadio;
 
-            RadioMode radioMode = radio.Mode;
-                
-            info = "RADIO MODE: " + radioMode.ToString() + "\r\n";
+            string info = "RADIO MODE: " + radio.Mode.ToString() + "\r\n";
             info += "CLASS OF DEVICE: " + (radio.ClassOfDevice.Device).ToString() + "\r\n";
             info += "HARDWARE STATUS: " + (radio.HardwareStatus).ToString() + "\r\n";
             info += "HCI rev: " + radio.HciRevision.ToString() + "; HCI ver: " + (radio.HciVersion).ToString() + "; LMP subver: " + radio.LmpSubversion.ToString() + "; LMP ver: " + (radio.LmpVersion).ToString() + "\r\n";
@@ -179,7 +170,7 @@ namespace BluetoothAdvertisingSoftwareLibrary
             Guid serviceClass = new Guid("{622EFDC5-CFEB-4B61-B922-A20C837BC573}");
             try
             {
-                ServiceRecord[] services = device.GetServiceRecords(serviceClass);
+                device.GetServiceRecords(serviceClass);
                 retval = true;
             }
             catch

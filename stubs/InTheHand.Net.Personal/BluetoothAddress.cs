@@ -61,17 +61,4 @@ namespace InTheHand.Net
             return !(a == b);
         }
     }
-
-    /// <summary>A device address together with the service it is reached on.</summary>
-    public class BluetoothEndPoint
-    {
-        private readonly BluetoothAddress address;
-        private readonly Guid service;
-
-        public BluetoothEndPoint(BluetoothAddress address, Guid service)
-        {
-            this.address = address;
-            this.service = service;
-        }
-    }
 }

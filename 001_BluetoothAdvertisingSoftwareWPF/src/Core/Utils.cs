@@ -81,7 +81,7 @@ namespace BluetoothAdvertisingSoftwareWPF.Core
                     {
                         GCHandle previous = playingSound;
                         playingSound = GCHandle.Alloc(soundBytes, GCHandleType.Pinned);
-                        PlayRawSound(soundBytes, new IntPtr(0), SND_MEMORY | SND_ASYNC | SND_NODEFAULT);
+                        PlayRawSound(soundBytes, IntPtr.Zero, SND_MEMORY | SND_ASYNC | SND_NODEFAULT);
                         if (previous.IsAllocated)
                             previous.Free();
                     }

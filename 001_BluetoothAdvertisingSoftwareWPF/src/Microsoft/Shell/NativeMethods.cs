@@ -61,7 +61,7 @@ namespace Microsoft.Shell
             {
                 // The pointer array and its strings are one allocation, freed here once;
                 // PtrToStringUni has already copied every argument into managed strings.
-                IntPtr p = _LocalFree(argv);
+                _LocalFree(argv);
             }
         }
     }
